@@ -30,7 +30,6 @@ public class GameTests : IDisposable
 
 	public void Dispose ()
 	{
-		Console.SetOut (new StreamWriter (Console.OpenStandardOutput ()) { AutoFlush = true });
 		Directory.Delete (folder, true);
 	}
 
@@ -54,7 +53,7 @@ public class GameTests : IDisposable
 		Host.Step ();
 	}
 
-	static int StepUntil (Func<bool> done, int bound)
+	static void StepUntil (Func<bool> done, int bound)
 	{
 		int steps = 0;
 		while (!done () && steps < bound) {
@@ -62,7 +61,6 @@ public class GameTests : IDisposable
 			steps++;
 		}
 		Assert.True (done (), "not within " + bound + " steps");
-		return steps;
 	}
 
 	/// <summary>
