@@ -31,7 +31,7 @@ public class game_user : MonoBehaviour {
 					Instantiate (bossObj_2, bossObj_2.GetComponent<Transform> ().position, Quaternion.identity);
 				}
 			}
-			if (boss_choice == 3) {
+			if (boss_choice == 3 || boss_choice == 6) {
 				if (game_class.checkEnemy ("paradx")) {
 					// Above level 3 choice 3 spawns the third boss; otherwise it falls back to the
 					// first.
