@@ -64,12 +64,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Objects that already overlap the newcomer are no new contact.
+		/// Bodies that already overlap the newcomer are no new contact.
 		/// </summary>
 		internal static void Enter (GameObject newcomer)
 		{
 			foreach (GameObject other in scene) {
-				if (Touching (other, newcomer)) {
+				if (newcomer.GetComponent<Rigidbody2D> () != null && other.GetComponent<Rigidbody2D> () != null && Touching (other, newcomer)) {
 					contacts.Add ((other, newcomer));
 				}
 			}
@@ -163,9 +163,6 @@ namespace UnityEngine
 		/// </summary>
 		static bool Touching (GameObject a, GameObject b)
 		{
-			if (a.GetComponent<Rigidbody2D> () == null || b.GetComponent<Rigidbody2D> () == null) {
-				return false;
-			}
 			Vector3 p = a.GetComponent<Transform> ().position;
 			Vector3 q = b.GetComponent<Transform> ().position;
 			return (p.x - q.x) * (p.x - q.x) + (p.y - q.y) * (p.y - q.y) < 1;
