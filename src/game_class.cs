@@ -117,10 +117,10 @@ public class game_class
 	{
 		float x = pointer_pos.x - user_pos.x;
 		float y = pointer_pos.y - user_pos.y;
-		// 360/2 is the integer 180, and dividing by PI turns radians into degrees. Atan only
-		// returns -90 to 90, so a pointer left of the user gives the same angle as its mirror on
-		// the right.
-		float degree = ((360 / 2 / Mathf.PI) * Mathf.Atan (y / x));
+		// 360/2 is the integer 180, and dividing by PI turns radians into degrees. Atan2 takes the
+		// signs of x and y, so the angle spans -180 to 180 and a pointer left of the user is aimed
+		// at too.
+		float degree = ((360 / 2 / Mathf.PI) * Mathf.Atan2 (y, x));
 		
 		return Quaternion.Euler (0f, 0f, degree);
 	}

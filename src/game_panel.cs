@@ -18,7 +18,7 @@ public class game_panel : MonoBehaviour {
     void OnMouseDown() {
 		// Maps the click from pixels to world units centred on the screen, 18 units wide and 10
 		// high; z is fixed at -2.
-		game_class.pointer_pos = new Vector3 ( (Input.mousePosition.x-Screen.width/2)/(Screen.width/18), (Input.mousePosition.y-Screen.height/2)/(Screen.height/10), -2);
+		game_class.pointer_pos = new Vector3 ( (Input.mousePosition.x-Screen.width/2f)/(Screen.width/18f), (Input.mousePosition.y-Screen.height/2f)/(Screen.height/10f), -2);
 		Debug.Log (game_class.pointer_pos + " " + Input.mousePosition);
 	}
 }

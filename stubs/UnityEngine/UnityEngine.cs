@@ -194,9 +194,9 @@ namespace UnityEngine
 	{
 		public const float PI = (float)Math.PI;
 
-		public static float Atan (float f)
+		public static float Atan2 (float y, float x)
 		{
-			return (float)Math.Atan (f);
+			return (float)Math.Atan2 (y, x);
 		}
 
 		public static float Sin (float f)
