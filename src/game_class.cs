@@ -88,27 +88,27 @@ public class game_class
 		return true;
 	}
 
-	public static bool UpdateHP (int tempMP)
+	public static bool UpdateHP (int tempHP)
 	{
-		if (user_hp + tempMP < 0) return false;
-		if (tempMP > 0 && user_hp > 200)	return true;
-		user_hp += tempMP;
+		if (user_hp + tempHP < 0) return false;
+		if (tempHP > 0 && user_hp > 200)	return true;
+		user_hp += tempHP;
 		// A loss of HP adds the same amount to MP, e.g. -10 HP gives +10 MP.
-		if (tempMP < 0) {
-			UpdateMP (-tempMP);
+		if (tempHP < 0) {
+			UpdateMP (-tempHP);
 		}	
 		return true;
 	}
 
-	public static bool UpdateNicoHP (int tempMP)
+	public static bool UpdateNicoHP (int tempHP)
 	{
-		if (nico_hp + tempMP < 0) return false;
-		if (tempMP > 0 && nico_hp > 100)	return true;
-		nico_hp += tempMP;
+		if (nico_hp + tempHP < 0) return false;
+		if (tempHP > 0 && nico_hp > 100)	return true;
+		nico_hp += tempHP;
 		//被ぶん殴り消費MP2倍
-		if (tempMP < 0) {
+		if (tempHP < 0) {
 			// Companion damage adds twice the amount to MP, e.g. -15 HP gives +30 MP.
-			UpdateMP (-tempMP * 2);
+			UpdateMP (-tempHP * 2);
 		}	
 		return true;
 	}
@@ -177,9 +177,9 @@ public class game_class
 			XmlElement root = xmlDocument.DocumentElement;
 			// Uses the first user_score element. AppendChild on a node already in the tree moves
 			// it to the end of root rather than copying it.
-			XmlNode userTextColorNode = xmlDocument.GetElementsByTagName ("user_score") [0];
-			userTextColorNode.InnerText = user_max_level.ToString ();
-			root.AppendChild (userTextColorNode);
+			XmlNode userScoreNode = xmlDocument.GetElementsByTagName ("user_score") [0];
+			userScoreNode.InnerText = user_max_level.ToString ();
+			root.AppendChild (userScoreNode);
 			xmlDocument.Save (Application.persistentDataPath + "/user_info.xml");
 		
 		} else {
