@@ -13,8 +13,7 @@ public class game_boss_atk : MonoBehaviour
 	void Start ()
 	{
 		// Velocity is set only once, so speed_x and speed_y must be set before Start.
-		Vector2 myVelocity = new Vector2 (speed_x, speed_y);
-		gameObject.GetComponent<Rigidbody2D> ().velocity = myVelocity;
+		gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector2 (speed_x, speed_y);
 	}
 
 	void OnCollisionEnter2D (Collision2D coll)

@@ -13,7 +13,7 @@ public class game_user_atk : MonoBehaviour {
 	void Start () {
         // Converts the z rotation from degrees to radians, e.g. 90 becomes about 1.571, giving
         // velocity (0, atk_speed).
-        float gameObject_z_angle_to_radian = 2 * 3.141592654f * gameObject.GetComponent<Transform>().rotation.eulerAngles.z / 360;
+        float gameObject_z_angle_to_radian = 2 * Mathf.PI * gameObject.GetComponent<Transform>().rotation.eulerAngles.z / 360;
         float x = atk_speed * Mathf.Cos(gameObject_z_angle_to_radian);
         float y = atk_speed * Mathf.Sin(gameObject_z_angle_to_radian);
         atk_speed_xy = new Vector2(x,y);
