@@ -11,10 +11,9 @@ public class GoogleAdsScript : MonoBehaviour {
 	private InterstitialAd interstitial;
 	
 	void Start(){
-		// BannerView takes this string as its ad unit id.
-		var app_id = "ca-app-pub-XXXXXXXXXXXXXXXX/NNNNNNNNNN"; 
+		var adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/NNNNNNNNNN"; 
 		// SmartBanner sizes the banner to the screen width.
-		this.bannerView = new BannerView(app_id, AdSize.SmartBanner, AdPosition.Top);
+		this.bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
 		// Called when an ad request has successfully loaded.
 		this.bannerView.AdLoaded += this.HandleAdLoaded;
 		// Called when an ad request failed to load.
